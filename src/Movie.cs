@@ -109,7 +109,8 @@ namespace yaDIS2mede8er
                     // Image.FromFile keeps mini.jpg locked for as long as the image lives. The
                     // image list holds it, so later runs cannot overwrite or delete the file until
                     // it is released.
-                    Image m_miniature = Image.FromFile(m_DataFolder + @"mini.jpg");
+                    // libgdiplus doesn't map backslashes: the full path is the mapped one.
+                    Image m_miniature = Image.FromFile(Path.GetFullPath(m_DataFolder + @"mini.jpg"));
                     m_miniature.Tag = movie;
 
                     // The list image is keyed by title. The list view item uses the index of the
@@ -281,6 +282,10 @@ namespace yaDIS2mede8er
                 // folder yadis target
                 // -------------------------------
                 m_dest = m_movie.path + m_movie.filename;
+                // As in the dune profile, the xml goes inside the movie folder, not beside it.
+                if (!m_dest.Substring(m_dest.Length - 1).Equals(@"\"))
+                    m_dest += @"\";
+
                 if (!Directory.Exists(m_dest))
                 {
                     log.Items.Add("Folder doesn't exists as target : " + m_dest);
@@ -1014,7 +1019,8 @@ namespace yaDIS2mede8er
             if (!File.Exists(srcFile))
                 return;
 
-            System.Drawing.Image image = System.Drawing.Image.FromFile(srcFile);
+            // libgdiplus doesn't map backslashes: the full path is the mapped one.
+            System.Drawing.Image image = System.Drawing.Image.FromFile(Path.GetFullPath(srcFile));
 
             // Draw in new Bitmap in the new dims
             System.Drawing.Bitmap bm = new System.Drawing.Bitmap(width, height);
@@ -1046,7 +1052,7 @@ namespace yaDIS2mede8er
             EncoderParameters encoderParams = new EncoderParameters(1);
             encoderParams.Param[0] = qualityParam;
 
-            img.Save(path, jpegCodec, encoderParams);
+            img.Save(Path.GetFullPath(path), jpegCodec, encoderParams);
         }
 
         // Returns the image codec with the given mime type 
