@@ -42,9 +42,6 @@ namespace yaDIS2mede8er
             Properties.Settings.Default.Save();
             Movie.send_all = cb_send_all.Checked;
 
-            pb.Value = 0;
-            sl.Text = "";
-
             // one folder per movie : <workspace>\data\<movie>
             DirectoryInfo[] movies = new DirectoryInfo(tb_yadisWorkspacePath.Text + @"\data").GetDirectories();
 
