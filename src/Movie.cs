@@ -4,6 +4,7 @@ using System.Text;
 
 using System.Windows.Forms;
 using System.IO;
+using System.Security;
 using System.Xml;
 
 using System.Drawing;
@@ -106,11 +107,10 @@ namespace yaDIS2mede8er
                 // tab : open miniature
                 if (File.Exists(m_DataFolder + @"mini.jpg"))
                 {
-                    // Image.FromFile keeps mini.jpg locked for as long as the image lives. The
-                    // image list holds it, so later runs cannot overwrite or delete the file until
-                    // it is released.
-                    // libgdiplus doesn't map backslashes: the full path is the mapped one.
-                    Image m_miniature = Image.FromFile(Path.GetFullPath(m_DataFolder + @"mini.jpg"));
+                    // The image is read from a copy in memory: Image.FromFile would keep mini.jpg
+                    // locked for as long as the image list holds it, and the next run could not
+                    // rewrite it.
+                    Image m_miniature = Image.FromStream(new MemoryStream(File.ReadAllBytes(m_DataFolder + @"mini.jpg")));
                     m_miniature.Tag = movie;
 
                     // The list image is keyed by title. The list view item uses the index of the
@@ -320,68 +320,67 @@ namespace yaDIS2mede8er
                 return false;
 
             // all ok, to populate new xml
-            TextWriter xml = new StreamWriter(m_dest);
-
-            // The document is built by string concatenation with no escaping. Any "&" or "<" in a
-            // title, plot or name is written as it is.
-            xml.Write("<?xml version=\"1.0\"  encoding=\"UTF-8\"?>");
-            xml.Write("\n<details>");
-            xml.Write("\n<movie xmlns:xsi=\"http:--www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http:--www.w3.org/2001/XMLSchema\">");
-            xml.Write("\n<title>" + m_movie.title + "</title>");
-            xml.Write("\n<year>" + m_movie.year + "</year>");
-            // The 0 to 100 note is written here, not the original rating text.
-            xml.Write("\n<rating>" + m_movie.note + "</rating>");
-            xml.Write("\n<plot>" + m_movie.plot + "</plot>");
-            xml.Write("\n<date>" + m_movie.processDate + "</date>");
-            // The runtime is written as the raw number followed by " min", for example "110 min".
-            xml.Write("\n<runtime>" + m_movie.runtime + " min</runtime>");
-
-            // An empty list still writes an empty element, so the player always finds genres,
-            // director and cast.
-            if (m_movie.genres.Count > 0)
+            // The writer is closed on every path, an exception while writing included.
+            using (TextWriter xml = new StreamWriter(m_dest))
             {
-                xml.Write("\n<genres>");
-                foreach (string genre in m_movie.genres)
-                    xml.Write("\n<genre>" + genre + "</genre>");
-                xml.Write("\n</genres>");
+                // The document is built by string concatenation: each text is escaped, so an "&" or
+                // "<" in a title, plot or name still gives well-formed xml.
+                xml.Write("<?xml version=\"1.0\"  encoding=\"UTF-8\"?>");
+                xml.Write("\n<details>");
+                xml.Write("\n<movie xmlns:xsi=\"http:--www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http:--www.w3.org/2001/XMLSchema\">");
+                xml.Write("\n<title>" + SecurityElement.Escape(m_movie.title) + "</title>");
+                xml.Write("\n<year>" + SecurityElement.Escape(m_movie.year) + "</year>");
+                // The 0 to 100 note is written here, not the original rating text.
+                xml.Write("\n<rating>" + m_movie.note + "</rating>");
+                xml.Write("\n<plot>" + SecurityElement.Escape(m_movie.plot) + "</plot>");
+                xml.Write("\n<date>" + SecurityElement.Escape(m_movie.processDate) + "</date>");
+                // The runtime is written as the raw number followed by " min", for example "110 min".
+                xml.Write("\n<runtime>" + SecurityElement.Escape(m_movie.runtime) + " min</runtime>");
+
+                // An empty list still writes an empty element, so the player always finds genres,
+                // director and cast.
+                if (m_movie.genres.Count > 0)
+                {
+                    xml.Write("\n<genres>");
+                    foreach (string genre in m_movie.genres)
+                        xml.Write("\n<genre>" + SecurityElement.Escape(genre) + "</genre>");
+                    xml.Write("\n</genres>");
+                }
+                else
+                    xml.Write("\n<genres/>");
+
+                if (m_movie.directors.Count > 0)
+                {
+                    xml.Write("\n<director>");
+                    foreach (string director in m_movie.directors)
+                        xml.Write("\n<name>" + SecurityElement.Escape(director) + "</name>");
+                    xml.Write("\n</director>");
+                }
+                else
+                    xml.Write("\n<director/>");
+
+                if (m_movie.actors.Count > 0)
+                {
+                    xml.Write("\n<cast>");
+                    foreach (string actor in m_movie.actors)
+                        xml.Write("\n<actor>" + SecurityElement.Escape(actor) + "</actor>");
+                    xml.Write("\n</cast>");
+                }
+                else
+                    xml.Write("\n<cast/>");
+
+                // calcul du "filelink"   dunepath  + / + name
+                string m_filelink = m_movie.dunepath;
+
+                // Pas de problemes de trailing slashes !
+                if (!m_filelink.EndsWith("/"))
+                    m_filelink += @"/";
+                m_filelink += m_movie.name;
+
+                xml.Write("\n<filelink>" + SecurityElement.Escape(m_filelink) + "</filelink>");
+                xml.Write("\n</movie>");
+                xml.Write("\n</details>");
             }
-            else
-                xml.Write("\n<genres/>");
-
-            if (m_movie.directors.Count > 0)
-            {
-                xml.Write("\n<director>");
-                foreach (string director in m_movie.directors)
-                    xml.Write("\n<name>" + director + "</name>");
-                xml.Write("\n</director>");
-            }
-            else
-                xml.Write("\n<director/>");
-
-            if (m_movie.actors.Count > 0)
-            {
-                xml.Write("\n<cast>");
-                foreach (string actor in m_movie.actors)
-                    xml.Write("\n<actor>" + actor + "</actor>");
-                xml.Write("\n</cast>");
-            }
-            else
-                xml.Write("\n<cast/>");
-
-            // calcul du "filelink"   dunepath  + / + name
-            string m_filelink = m_movie.dunepath;
-
-            // Pas de problemes de trailing slashes !
-            if (!m_filelink.Substring(m_filelink.Length - 1).Equals("/"))
-                m_filelink += @"/";
-            m_filelink += m_movie.name;
-
-            xml.Write("\n<filelink>" + m_filelink + "</filelink>");
-            xml.Write("\n</movie>");
-            xml.Write("\n</details>");
-            // The writer is closed only on this path. An exception while writing leaves the file
-            // handle open until it is collected.
-            xml.Close();
             return true;
         }
 
@@ -494,8 +493,8 @@ namespace yaDIS2mede8er
             xml.Write("<?xml version=\"1.0\"  encoding=\"UTF-8\"?>");
             xml.Write("\n<details>");
             xml.Write("\n<movie xmlns:xsi=\"http:--www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http:--www.w3.org/2001/XMLSchema\">");
-            xml.Write("\n<title>" + m_movie.title + "</title>");
-            xml.Write("\n<year>" + m_movie.year + "</year>");
+            xml.Write("\n<title>" + SecurityElement.Escape(m_movie.title) + "</title>");
+            xml.Write("\n<year>" + SecurityElement.Escape(m_movie.year) + "</year>");
 
             decimal rating = 0;
             try
@@ -512,15 +511,15 @@ namespace yaDIS2mede8er
             }
 
             xml.Write("\n<rating>" + rating + "</rating>");
-            xml.Write("\n<plot>" + m_movie.plot + "</plot>");
-            xml.Write("\n<date>" + strdate + "</date>");
-            xml.Write("\n<runtime>" + m_movie.runtime + " min</runtime>");
+            xml.Write("\n<plot>" + SecurityElement.Escape(m_movie.plot) + "</plot>");
+            xml.Write("\n<date>" + SecurityElement.Escape(strdate) + "</date>");
+            xml.Write("\n<runtime>" + SecurityElement.Escape(m_movie.runtime) + " min</runtime>");
 
             if (m_movie.genres.Count > 0)
             {
                 xml.Write("\n<genres>");
                 foreach (string genre in m_movie.genres)
-                    xml.Write("\n<genre>" + genre + "</genre>");
+                    xml.Write("\n<genre>" + SecurityElement.Escape(genre) + "</genre>");
                 xml.Write("\n</genres>");
             }
             else
@@ -530,7 +529,7 @@ namespace yaDIS2mede8er
             {
                 xml.Write("\n<director>");
                 foreach (string director in m_movie.directors)
-                    xml.Write("\n<name>" + director + "</name>");
+                    xml.Write("\n<name>" + SecurityElement.Escape(director) + "</name>");
                 xml.Write("\n</director>");
             }
             else
@@ -540,7 +539,7 @@ namespace yaDIS2mede8er
             {
                 xml.Write("\n<cast>");
                 foreach (string actor in m_movie.actors)
-                    xml.Write("\n<actor>" + actor + "</actor>");
+                    xml.Write("\n<actor>" + SecurityElement.Escape(actor) + "</actor>");
                 xml.Write("\n</cast>");
             }
             else
@@ -550,11 +549,11 @@ namespace yaDIS2mede8er
             string filelink = m_movie.dunepath;
 
             // Pas de problemes de trailing slashes !
-            if (!filelink.Substring(filelink.Length - 1).Equals("/"))
+            if (!filelink.EndsWith("/"))
                 filelink += @"/";
             filelink += m_movie.name;
 
-            xml.Write("\n<filelink>" + filelink + "</filelink>");
+            xml.Write("\n<filelink>" + SecurityElement.Escape(filelink) + "</filelink>");
             xml.Write("\n</movie>");
             xml.Write("\n</details>");
             xml.Close();
@@ -973,7 +972,9 @@ namespace yaDIS2mede8er
                 ext = fileinfo.Name;
                 // The last four characters are dropped to get the folder name, which assumes a dot
                 // and three letters. "Film.mkv" gives the folder "Film". A name shorter than four
-                // characters throws.
+                // characters is left where it is.
+                if (file.Length < 4)
+                    continue;
                 file = file.Substring(0, file.Length - 4);
 
                 ext = ext.Substring(ext.Length - 3, 3).ToLower();
@@ -1027,14 +1028,17 @@ namespace yaDIS2mede8er
             Graphics g = System.Drawing.Graphics.FromImage(bm);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(image, 0, 0, width, height);
-            // The graphics object is released before saving. The source image and the bitmaps are
-            // never disposed, so the source file stays locked until they are collected.
+            // The graphics object and the source image are released before saving, so the source
+            // file is not kept locked.
             g.Dispose();
+            image.Dispose();
 
             image = bm;
 
-            // The image is saved through a fresh Bitmap copy of bm.
-            saveJpeg(dstFile, new System.Drawing.Bitmap(image), jpegQuality);
+            // The image is saved through a fresh Bitmap copy of bm; both are released after.
+            using (System.Drawing.Bitmap copy = new System.Drawing.Bitmap(image))
+                saveJpeg(dstFile, copy, jpegQuality);
+            bm.Dispose();
         }
 
         // Save an image as a jpeg image, with the given quality 
@@ -1102,6 +1106,8 @@ namespace yaDIS2mede8er
 
                 file = fileinfo.Name;
                 ext = fileinfo.Name;
+                if (file.Length < 4)
+                    continue;
                 file = file.Substring(0, file.Length - 4);
 
                 ext = ext.Substring(ext.Length - 3, 3).ToLower();

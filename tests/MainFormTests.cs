@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 // Movie's UI links are static: one window at a time.
@@ -101,6 +102,7 @@ namespace yaDIS2mede8er.Tests
         public void Process_DuneProfileWritesXmlAndPicturesToBothTargets()
         {
             AddMovie("Film");
+            File.WriteAllText(Data("Film") + "data.xml", File.ReadAllText(Data("Film") + "data.xml").Replace("A plot.", "Cats &amp; &lt;dogs&gt;"));
             foreach (string garbage in new[] { "dune_folder.txt", "icon.aai", "background.jpg" })
                 File.WriteAllText(root + "/movies/Film/" + garbage, "old");
             Directory.CreateDirectory(root + "/jukebox");
@@ -116,6 +118,9 @@ namespace yaDIS2mede8er.Tests
             foreach (string element in new[] { "<title>Film title</title>", "<rating>75</rating>", "<runtime>110 min</runtime>",
                 "<genre>Drama</genre>", "<name>Jane Doe</name>", "<actor>John Roe</actor>", "<filelink>/media/movies/Film</filelink>" })
                 Assert.Contains(element, xml);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            Assert.Equal("Cats & <dogs>", doc.SelectSingleNode("/details/movie/plot").InnerText);
             foreach (string target in new[] { root + "/jukebox/Film/", root + "/movies/Film/" })
             {
                 Assert.Equal(xml, File.ReadAllText(target + "Film.xml"));
