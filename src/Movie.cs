@@ -327,7 +327,7 @@ namespace yaDIS2mede8er
                 // "<" in a title, plot or name still gives well-formed xml.
                 xml.Write("<?xml version=\"1.0\"  encoding=\"UTF-8\"?>");
                 xml.Write("\n<details>");
-                xml.Write("\n<movie xmlns:xsi=\"http:--www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http:--www.w3.org/2001/XMLSchema\">");
+                xml.Write("\n<movie xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">");
                 xml.Write("\n<title>" + SecurityElement.Escape(m_movie.title) + "</title>");
                 xml.Write("\n<year>" + SecurityElement.Escape(m_movie.year) + "</year>");
                 // The 0 to 100 note is written here, not the original rating text.
@@ -492,7 +492,7 @@ namespace yaDIS2mede8er
 
             xml.Write("<?xml version=\"1.0\"  encoding=\"UTF-8\"?>");
             xml.Write("\n<details>");
-            xml.Write("\n<movie xmlns:xsi=\"http:--www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http:--www.w3.org/2001/XMLSchema\">");
+            xml.Write("\n<movie xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">");
             xml.Write("\n<title>" + SecurityElement.Escape(m_movie.title) + "</title>");
             xml.Write("\n<year>" + SecurityElement.Escape(m_movie.year) + "</year>");
 
