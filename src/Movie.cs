@@ -1033,10 +1033,8 @@ namespace yaDIS2mede8er
             g.Dispose();
             image.Dispose();
 
-            image = bm;
-
             // The image is saved through a fresh Bitmap copy of bm; both are released after.
-            using (System.Drawing.Bitmap copy = new System.Drawing.Bitmap(image))
+            using (System.Drawing.Bitmap copy = new System.Drawing.Bitmap(bm))
                 saveJpeg(dstFile, copy, jpegQuality);
             bm.Dispose();
         }
