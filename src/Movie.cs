@@ -1012,7 +1012,7 @@ namespace yaDIS2mede8er
         }
 
         // ----------------------------------------------------------------------------------------------------
-        // works with Drawing.Sytem, or .Media.Image (which need an external reference and is too complex)
+        // works with System.Drawing, or .Media.Image (which need an external reference and is too complex)
         // ----------------------------------------------------------------------------------------------------
         public static void ResizePicture(string srcFile, string dstFile, int width, int height, long jpegQuality)
         {
@@ -1077,7 +1077,7 @@ namespace yaDIS2mede8er
         // Movie liste : version old - desktop
         //      to process in yaDIS/data
         // **************************************************************
-        public static void ListMovie(string sourceDir, string outpuFile)
+        public static void ListMovie(string sourceDir, string outputFile)
         {
             pb.Value = 0;
             sl.Text = "";
